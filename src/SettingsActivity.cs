@@ -56,6 +56,7 @@ namespace Dune2019AtreidesTracker
                         );
                         PickOptions options = new PickOptions
                         {
+                            FileTypes = fileType,
                             PickerTitle = "Please select XML file"
                         };
                         // This call is not awaited, so the click handler finishes before the user
@@ -63,9 +64,7 @@ namespace Dune2019AtreidesTracker
                         PickAndShowListAsync(options);
                         return;
                 }
-                // The arguments go in as normal, official, atreides, which is not the order they
-                // are declared in.
-                MainActivity.LoadCardsFromDefaultList(normal, official, atreides, switchEmoji.Checked, switchIndividual.Checked, switchUnknown.Checked);
+                MainActivity.LoadCardsFromDefaultList(normal, atreides, official, switchEmoji.Checked, switchIndividual.Checked, switchUnknown.Checked);
             };
             // This runs after the adapter and switches are set, so SetSelection and Checked have
             // views to act on.
