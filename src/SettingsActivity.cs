@@ -108,7 +108,7 @@ namespace Dune2019AtreidesTracker
                 // PickAsync returns null when the user cancels the picker.
                 if (result != null)
                 {
-                    Stream stream = await result.OpenReadAsync();
+                    using Stream stream = await result.OpenReadAsync();
                     XmlSerializer mySerializer = new XmlSerializer(typeof(List<TreacheryCard>));
                     // A document that has a DTD throws instead of being parsed, and the exception
                     // is swallowed below.
